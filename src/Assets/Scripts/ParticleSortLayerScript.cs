@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class ParticleSortLayerScript : MonoBehaviour
+{
+	public ParticleSystem particle;
+
+	#region through all days
+	// Use this for initialization
+	void Start ()
+	{
+		particle.GetComponent<Renderer>().sortingLayerName = "Foreground";
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+	#endregion
+}

@@ -1,0 +1,78 @@
+using UnityEngine;
+using System.Collections;
+
+public class SMS_Makeup_SidebarEyeLiner : MonoBehaviour {
+	public GameObject maskTool;
+	SMS_Makeup_EyeLinerTool _SMS_Makeup_EyeLinerTool;
+	public GameObject[] eyeLinerMaskedImage;
+	public GameObject hintParent;
+	public GameObject[] hintEyeLiner;
+	int i;
+	private AdsController _adsController;
+	public int totalObjects;
+	public string keyToCheck;
+	private SoundController _soundController;
+
+	void Start () {
+		_soundController = FindObjectOfType<SoundController> ();
+		_adsController = FindObjectOfType<AdsController> ();
+
+		for (int i=1; i <= totalObjects; i++) {
+			if( MyUtils.GetBool(keyToCheck+i)){
+				this.transform.GetChild(0).transform.GetChild(0).transform.GetChild(i-1).transform.GetChild(0).gameObject.SetActive(false);
+				Debug.Log(keyToCheck+i);
+			}
+		}
+
+		_SMS_Makeup_EyeLinerTool = maskTool.GetComponent<SMS_Makeup_EyeLinerTool>();
+		Debug.Log(_SMS_Makeup_EyeLinerTool);
+	}
+	
+	void Update () {
+		
+	}
+
+	public void ChangeMaskImage(int maskImageNumber){
+		if (MyUtils.GetBool(keyToCheck+maskImageNumber)) {
+			
+			i = maskImageNumber - 1;
+			ChangeToBeMaskedImage();
+			_SMS_Makeup_EyeLinerTool.ClearMask();
+			_soundController.PlaySidebarSelectItemSound ();
+
+		} else {
+			_adsController.SHOW_REWARDED_UNITY ();
+			StartCoroutine (UnlockVideoE (maskImageNumber));
+			_soundController.PlayButtonTapSound ();
+
+		}
+	}
+
+	IEnumerator UnlockVideoE(int i){
+		yield return new WaitForSeconds (0.5f);
+		if (AdsController.videoResult == "Shown") {
+			this.transform.GetChild(0).transform.GetChild(0).transform.GetChild(i-1).transform.GetChild(0).gameObject.SetActive(false);
+			MyUtils.SetBool (keyToCheck+i, true);
+			Debug.Log ("Unlocked");
+		} else if (AdsController.videoResult == "Skipped") {
+			yield break;
+		} else if (AdsController.videoResult == "VideoFailed") {
+		}
+	}
+
+	private void ChangeToBeMaskedImage(){
+		for (int j = 0; j < eyeLinerMaskedImage.Length; j++) {
+			eyeLinerMaskedImage [j].SetActive (false);
+			hintEyeLiner [j].SetActive (false);
+		}
+
+		eyeLinerMaskedImage[i].SetActive (true);
+		hintEyeLiner[i].SetActive (true);
+		hintParent.SetActive (true);
+		Invoke ("DisableHint", 1f);
+	}
+
+	void DisableHint(){
+		hintParent.SetActive (false);
+	}
+}
