@@ -378,6 +378,12 @@ public class SMS_MakeupManager : MonoBehaviour
 		finalDonePopup.SetActive(true);
 		
 	}
+
+	void FinalCapture()
+	{
+		Application.CaptureScreenshot (fullPath,2);
+		Debug.Log (fullPath);
+	}
 	
 	public void DoneHomeButton()
 	{

@@ -45,6 +45,11 @@ public class TemplateTool : MonoBehaviour
         _tweenScale.enabled = true;
     }
 
+    void UnlockedItem()
+    {
+        CanMove();
+    }
+
     // Update is called once per frame
     void Update()
     {
