@@ -130,6 +130,12 @@ public static partial class Scenes
 		for (int i = 0; i < 4; i++) flags.flag[i] = Art("Flag" + (i + 1), flags.gameObject, 0, 0, 0, i == 0);
 		flags.time = 0.15f;
 		flags.delayStart = 0.5f;
+		Settings(canvas);
+	}
+
+	// the settings menu of the selection screen and the levels: home and music buttons behind the settings button
+	static void Settings (GameObject canvas)
+	{
 		var settings = Obj("Settings", canvas, -560, 300).AddComponent<SettingButtonsScript>();
 		settings.homeBtn = UIButton("HomeBtn", settings.gameObject);
 		settings.musicBtn = UIButton("MusicBtn", settings.gameObject);
