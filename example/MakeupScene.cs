@@ -60,7 +60,7 @@ public static partial class Scenes
 			circles[i].tag = circleTag;
 			Box(circles[i], 0.3f, 0.3f);
 		}
-		var parent = Obj("Circles", area);
+		var parent = Obj(name + "Circles", area);
 		Set(tool, "circleGO", typeof(T).GetField("circleGO").FieldType.IsArray ? (object)circles : circles[0]);
 		Set(tool, "circleParent", parent);
 		Set(tool, "parentOfChildsGO", Obj("ParentOfChilds", parent));

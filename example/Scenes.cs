@@ -25,6 +25,7 @@ public static partial class Scenes
 		var go = new GameObject(name);
 		if (parent != null) go.transform.parent = parent.transform;
 		go.transform.localPosition = new Vector3(x, y, z);
+		go.transform.localScale = Vector3.one;
 		go.SetActive(active);
 		return go;
 	}

@@ -77,6 +77,7 @@ public static partial class Scenes
 		manager.straightHair = Art("StraightHair", hair, 0, 0, 0, false);
 		manager.faceMarks = Art("FaceMarks", character, 0, -0.5f);
 		var brows = Art("ExtraEyebrows", character, 0, 1.4f);
+		brows.tag = "ExtraEyebrows";
 		Box(brows, 2, 0.3f);
 		brows.AddComponent<SMS_SAM_ExtraEyebrows>().hint = Art("Hint", brows);
 		var masks = Obj("Masks", character).AddComponent<SMS_SAM_MaskToAppear>();
@@ -176,6 +177,7 @@ public static partial class Scenes
 		var brush = Tool<SMS_SAM_MaskBrush>("MaskBrush", panel, 6.5f, 3.5f, 0.5f);
 		var maskShower = Tool<SMS_SAM_MaskShowerTool>("MaskShower", panel, 6.5f, 2, 1.2f);
 		var tray = Obj("FruitTray", panel, 6.2f, -0.2f).AddComponent<SMS_SAM_FruitTrayParent>();
+		tray.transform.localScale = new Vector3(0.8f, 0.8f, 1);
 		var puff = Tool<SMS_SAM_GlowPuffTool>("GlowPuffTool", panel, 6.5f, -2, 0.6f);
 		var rose = Tool<SMS_SAM_RoseWaterTool>("RoseWaterTool", panel, 6.5f, -3.8f, 0.6f);
 		manager.panelStartingTools[3] = brush.gameObject;

@@ -1,4 +1,5 @@
 // Jobs 4 to 8 and 18: the Spa and Mask level played panel by panel with the pointer, its manager, the video lock.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -199,5 +200,52 @@ public class SpaTests : GameTest
 		Assert.Equal(place.x + 2, Find("Extras/LockedTool").transform.position.x, 2);
 		Run("release", "wait 0.5");
 		Assert.Equal(place, Find("Extras/LockedTool").transform.position);
+	}
+
+	[Fact]
+	public void EyesBlinkTrayItemsTakeTheTrayScaleExtraEyebrowsArePluckedAndThePlainShowerReturns ()
+	{
+		var eyes = new HashSet<string>();
+		var sparkle = new HashSet<bool>();
+		for (int i = 0; i < 120; i++)
+		{
+			Run("wait 0.05");
+			eyes.Add(Find("Character/Eyes").GetComponent<SpriteRenderer>().sprite.name);
+			sparkle.Add(Find("Character/Eyes/Sparkle").GetComponent<SpriteRenderer>().enabled);
+		}
+		Assert.Superset(new HashSet<string> { "Eyes/Open", "Eyes/HalfOpen", "Eyes/Closed" }, eyes);
+		Assert.Equal(2, sparkle.Count);
+
+		Run("call Character/ExtraEyebrows Collided", "wait 0.1");
+		Assert.Null(Find("Character/ExtraEyebrows/Hint"));
+		Assert.Equal("Untagged", Find("Character/ExtraEyebrows").tag);
+		Assert.False(Find("Character/ExtraEyebrows").GetComponent<BoxCollider2D>().enabled);
+
+		Vector3 place = Find("Extras/PlainShower").transform.position;
+		Run("press Extras/PlainShower", "moveby 2 1");
+		Assert.Equal(place + new Vector3(2, 1, 0), Find("Extras/PlainShower").transform.position);
+		Run("release", "wait 0.3");
+		Assert.Equal(place, Find("Extras/PlainShower").transform.position);
+
+		SkipTo("EndShampooAndShowerPanel", "EndSteamerAndPimplePanel", "EndSoapSpongeAndShowerPanel");
+		Assert.Equal(1, Find(Mask + "FruitTray/LeftFruit").transform.localScale.x, 2);
+		Run("wait 0.5");
+		Assert.Equal(0.8f, Find(Mask + "FruitTray/LeftFruit").transform.localScale.x, 2);
+	}
+
+	[Fact]
+	public void ErrorsArePrintedAndTheGameGoesOn ()
+	{
+		Run("call SpaManager NoSuchMessage", "bogus", "show Nowhere", "call Canvas/Settings HomeButtonClick NoSuchScene", "wait 0.1");
+		Assert.Contains("error: SendMessage NoSuchMessage has no receiver! (SpaManager)", Output);
+		Assert.Contains("error: bogus: unknown command bogus", Output);
+		Assert.Contains("error: show Nowhere: no object at Nowhere", Output);
+		Assert.Contains("error: Level 'NoSuchScene' couldn't be loaded", Output);
+		Assert.Equal("SMS_SpaAndMask", Scene);
+
+		SkipTo("EndShampooAndShowerPanel", "EndSteamerAndPimplePanel", "EndSoapSpongeAndShowerPanel", "EndHoneyMaskPanel", "EndHoneyMaskPanel");
+		Assert.Contains("error: IndexOutOfRangeException", Output);
+		Run("call Extras/VideoLock VideoIconPointerDown");
+		Assert.Contains("ads: rewarded video", Output);
 	}
 }
