@@ -199,6 +199,10 @@ public class MakeupTests : GameTest
 		Assert.Contains("play: cameraCaptureSound", Output);
 		Run("wait 1");
 		Assert.True(Shown("FinalPopup"));
+		string photo = Directory.GetFiles(Folder).Single(f => !f.EndsWith("PlayerPrefs.txt"));
+		File.Delete(photo);
+		Run("tap FinalPopup/FinalCamera");
+		Assert.True(File.Exists(photo));
 		Run("call MakeupManager DoneHomeButton", "wait 0.5");
 		Assert.Contains("ads: Unity interstitial", Output);
 		Assert.True(Find("Fade").GetComponent<SpriteRenderer>().color.a > 0.3f);
