@@ -65,7 +65,7 @@ public static class Host
 				case "show": Show(a[1], go); break;
 				case "pref": Console.WriteLine("pref " + a[1] + ": int " + PlayerPrefs.GetInt(a[1]) + ", string \"" + PlayerPrefs.GetString(a[1]) + "\""); break;
 				case "call":
-					object arg = a.Length < 4 ? null : int.TryParse(a[3], out n) ? (object)n : a[3];
+					object arg = a.Length < 4 ? null : int.TryParse(a[3], out int number) ? (object)number : a[3];
 					go.SendMessage(a[2], arg);
 					Engine.Frame();
 					break;
@@ -73,7 +73,7 @@ public static class Host
 				case "press": Point(go.transform.position); Mouse(true); break;
 				case "release": Mouse(false); break;
 				case "moveto": MoveTo(go.transform.position, a.Length > 2 ? (int)Number(a[2]) : n); break;
-				case "moveby": MoveTo(pointer + new Vector3(Number(a[1]), Number(a[2])), a.Length > 3 ? (int)Number(a[3]) : n); break;
+				case "moveby": MoveTo(pointer + new Vector3(Number(a[1]), Number(a[2]), 0), a.Length > 3 ? (int)Number(a[3]) : n); break;
 				case "drag":
 					GameObject to = Find(a[2]);
 					if (to == null) throw new ArgumentException("no object at " + a[2]);

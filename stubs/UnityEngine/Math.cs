@@ -11,14 +11,12 @@ namespace UnityEngine
 
 		public static implicit operator Vector3 (Vector2 v) { return new Vector3(v.x, v.y, 0); }
 		public static implicit operator Vector2 (Vector3 v) { return new Vector2(v.x, v.y); }
-		public override string ToString () { return "(" + x.ToString("0.##") + ", " + y.ToString("0.##") + ")"; }
 	}
 
 	public struct Vector3
 	{
 		public float x, y, z;
 
-		public Vector3 (float x, float y) : this(x, y, 0) { }
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
@@ -27,7 +25,6 @@ namespace UnityEngine
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator / (Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 		public static bool operator == (Vector3 a, Vector3 b) { return Distance(a, b) < 1e-5f; }
 		public static bool operator != (Vector3 a, Vector3 b) { return !(a == b); }
 		public override bool Equals (object o) { return o is Vector3 && this == (Vector3)o; }
@@ -54,9 +51,9 @@ namespace UnityEngine
 	/// <summary>A rotation kept as its Euler angles: nothing here turns.</summary>
 	public struct Quaternion
 	{
-		public Vector3 eulerAngles;
+		internal Vector3 euler;
 
-		public static Quaternion Euler (Vector3 euler) { return new Quaternion { eulerAngles = euler }; }
+		public static Quaternion Euler (Vector3 euler) { return new Quaternion { euler = euler }; }
 	}
 
 	public struct Color
