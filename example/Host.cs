@@ -29,7 +29,7 @@ public static class Host
 		return t.gameObject;
 	}
 
-	public static void Frames (int n) { for (int i = 0; i < n; i++) Engine.Frame(); }
+	static void Frames (int n) { for (int i = 0; i < n; i++) Engine.Frame(); }
 
 	static float Number (string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
@@ -56,7 +56,7 @@ public static class Host
 			GameObject go = null;
 			if (a.Length > 1 && Array.IndexOf(new[] { "tree", "show", "call", "tap", "press", "moveto", "drag" }, a[0]) >= 0 && (go = Find(a[1])) == null)
 				throw new ArgumentException("no object at " + a[1]);
-			int n = 10;
+			const int n = 10;
 			switch (a[0])
 			{
 				case "wait": Frames((int)Math.Round(Number(a[1]) / Engine.frameTime)); break;
