@@ -65,6 +65,12 @@ public static class Host
 				case "show": Show(a[1], go); break;
 				case "pref": Console.WriteLine("pref " + a[1] + ": int " + PlayerPrefs.GetInt(a[1]) + ", string \"" + PlayerPrefs.GetString(a[1]) + "\""); break;
 				case "call":
+					// a button that is not interactable ignores a press: the object's own, or one of its children's
+					for (int i = -1; i < go.transform.childCount; i++)
+					{
+						Button button = (i < 0 ? go.transform : go.transform.GetChild(i)).GetComponent<Button>();
+						if (button != null && !button.interactable) throw new ArgumentException(button.name + " is not interactable");
+					}
 					object arg = a.Length < 4 ? null : int.TryParse(a[3], out int number) ? (object)number : a[3];
 					go.SendMessage(a[2], arg);
 					Engine.Frame();

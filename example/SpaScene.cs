@@ -70,7 +70,7 @@ public static partial class Scenes
 		blink.eyeHalfOpenLocation = "Eyes/HalfOpen";
 		blink.eyeFullClosLocation = "Eyes/Closed";
 		Art("Sparkle", eyes).AddComponent<SpriteRendererOnOff>();
-		manager.closedEyes = Art("ClosedEyes", character, 0, 0.8f, 0, false);
+		manager.closedEyes = Art("ClosedEyes", character, 0, 0.8f, -0.1f, false);
 		var hair = Obj("Hair", character, 0, 2);
 		manager.initialHair = Art("InitialHair", hair);
 		manager.wetHair = Art("WetHair", hair, 0, 0, 0, false);
@@ -204,6 +204,12 @@ public static partial class Scenes
 		foreach (var fruit in new[] { leftFruit, rightFruit }) { fruit.fruitTrayParent = tray.gameObject; fruit.leftHint = leftHint; fruit.rightHint = rightHint; fruit.showHint = true; }
 		foreach (var pad in new[] { topPad, lowerPad }) { pad.fruitTrayParent = tray.gameObject; pad.leftHint = leftHint; pad.rightHint = rightHint; pad.showHint = true; }
 		tray.fruits = new[] { leftFruit.gameObject, rightFruit.gameObject, topPad.gameObject, lowerPad.gameObject };
+		foreach (var item in tray.fruits)
+		{
+			var pulse = item.GetComponent<TweenScale>();
+			pulse.from = tray.transform.localScale;
+			pulse.to = tray.transform.localScale * 1.1f;
+		}
 		tray.showerTool = maskShower.gameObject;
 		tray.nextTool = puff.gameObject;
 		tray.nextToolMethod = "CanMove";

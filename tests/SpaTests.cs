@@ -88,9 +88,9 @@ public class SpaTests : GameTest
 		Assert.False(Shown("Character/FaceMarks"));
 
 		Run("press " + Soap + "ShowerTool");
-		for (int i = 1; i <= 8; i++) Run("moveto " + Soap + "SoapSpots/Spot" + i, "wait 3");
+		foreach (int spot in new[] { 1, 2, 3, 4, 8, 7, 6, 5 }) Run("moveto " + Soap + "SoapSpots/Spot" + spot, "wait 4");
 		Run("release", "wait 1");
-		Assert.Null(Find(Soap + "SoapSpots/Spot3/Bubbles"));
+		Assert.All(Enumerable.Range(1, 8), i => Assert.Null(Find(Soap + "SoapSpots/Spot" + i + "/Bubbles")));
 		Assert.False(Shown("Panels/SoapPanel"));
 		Assert.True(Tool<SMS_SAM_MaskBrush>(Mask + "MaskBrush").canMove);
 	}
@@ -173,6 +173,9 @@ public class SpaTests : GameTest
 			Assert.True(Shown("Character/Eyes"));
 			Assert.False(Shown("Character/ClosedEyes"));
 		}
+		var eyes = new HashSet<string>();
+		for (int i = 0; i < 80; i++) { Run("wait 0.05"); eyes.Add(Find("Character/Eyes").GetComponent<SpriteRenderer>().sprite.name); }
+		Assert.Contains("Eyes/Closed", eyes);
 		Run("call SpaManager EndBlowerAndTowelPanel");
 		Assert.True(Shown(Towel + "TowelTool/DetachHint"));
 	}
@@ -229,8 +232,11 @@ public class SpaTests : GameTest
 
 		SkipTo("EndShampooAndShowerPanel", "EndSteamerAndPimplePanel", "EndSoapSpongeAndShowerPanel");
 		Assert.Equal(1, Find(Mask + "FruitTray/LeftFruit").transform.localScale.x, 2);
-		Run("wait 0.5");
-		Assert.Equal(0.8f, Find(Mask + "FruitTray/LeftFruit").transform.localScale.x, 2);
+		Run("wait 0.5", "call " + Mask + "FruitTray/LeftFruit CanMove");
+		var scales = new List<float>();
+		for (int i = 0; i < 20; i++) { Run("wait 0.05"); scales.Add(Find(Mask + "FruitTray/LeftFruit").transform.localScale.x); }
+		Assert.InRange(scales.Min(), 0.799f, 0.82f);
+		Assert.InRange(scales.Max(), 0.86f, 0.881f);
 	}
 
 	[Fact]

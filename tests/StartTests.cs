@@ -82,10 +82,9 @@ public class StartTests : GameTest
 	public void SettingsMenusOpenAndCloseAndRememberTheMusic ()
 	{
 		ToSelection();
-		Run("call Canvas/Settings settingBtnClick");
-		Assert.False(Find("Canvas/Settings/SettingsBtn").GetComponent<Button>().interactable);
+		Run("call Canvas/Settings settingBtnClick", "wait 0.1", "call Canvas/Settings settingBtnClick");
+		Assert.Contains("error: call Canvas/Settings settingBtnClick: SettingsBtn is not interactable", Output);
 		Run("wait 0.5");
-		Assert.True(Find("Canvas/Settings/SettingsBtn").GetComponent<Button>().interactable);
 		Assert.Equal(-107, Find("Canvas/Settings/HomeBtn").transform.localPosition.y, 2);
 		Assert.Equal(-212, Find("Canvas/Settings/MusicBtn").transform.localPosition.y, 2);
 

@@ -27,8 +27,8 @@ public class SMS_SAM_Manager : MonoBehaviour {
 		panelStartingTools[0].SendMessage("CanMove");
 	}
 
+	// the closed eyes cover the open ones, which go on blinking under them
 	void EyeClose () {
-		openEyes.SetActive(false);
 		closedEyes.SetActive(true);
 	}
 
@@ -65,7 +65,6 @@ public class SMS_SAM_Manager : MonoBehaviour {
 
 	// the eyes open again and the next panel begins with its starting tool
 	void NextPanel () {
-		openEyes.SetActive(true);
 		closedEyes.SetActive(false);
 		panels[currentPanel].SetActive(false);
 		currentPanel++;
@@ -90,7 +89,6 @@ public class SMS_SAM_Manager : MonoBehaviour {
 	}
 
 	void EndBlowerAndTowelPanel () {
-		openEyes.SetActive(true);
 		closedEyes.SetActive(false);
 		towel.SendMessage("CanDetachTowel");
 	}
