@@ -1,21 +1,26 @@
 // Scene SMS_Makeup: the character with her face areas and looks, the bottom bars of the three modes with
-// their tools, the side bars (items under Scroll/Content, each item's lock as its first child), the manager.
+// their tools, the side bars (items under Scroll/Content; where the bar checks a key, each item's lock as its
+// first child), the manager.
 using UnityEngine;
 
 public static partial class Scenes
 {
-	// a side bar of items, off screen at x 350 until shown; its script hides the locks of unlocked items
-	static GameObject SideBar (string name, GameObject parent, int items, float x = 350)
+	// a side bar of items, off screen at x 350 until shown; with locks, its script hides those of unlocked items
+	static GameObject SideBar (string name, GameObject parent, int items, float x = 350, bool locks = false)
 	{
 		var bar = Obj(name, parent, x);
 		var content = Obj("Content", Obj("Scroll", bar));
-		for (int i = 1; i <= items; i++) UIButton("Lock", UIButton("Item" + i, content, 0, 300 - 60 * i));
+		for (int i = 1; i <= items; i++)
+		{
+			var item = UIButton("Item" + i, content, 0, 300 - 60 * i);
+			if (locks) UIButton("Lock", item);
+		}
 		return bar;
 	}
 
 	static T ItemBar<T> (string name, GameObject parent, int items, string key, float x = 350) where T : MonoBehaviour, new()
 	{
-		T bar = SideBar(name, parent, items, x).AddComponent<T>();
+		T bar = SideBar(name, parent, items, x, true).AddComponent<T>();
 		Set(bar, "totalObjects", items);
 		Set(bar, "keyToCheck", key);
 		return bar;
@@ -172,7 +177,7 @@ public static partial class Scenes
 			typeof(SMS_Makeup_SideBarSunglasses), typeof(SMS_Makeup_SideBarNecklace), typeof(SMS_Makeup_SideBarEarMufs), typeof(SMS_Makeup_SideBarSocks) };
 		for (int i = 0; i < 7; i++)
 		{
-			wearBars[i] = SideBar("SideBar" + wear[i], dressupSideBar, wearCount[i]);
+			wearBars[i] = SideBar("SideBar" + wear[i], dressupSideBar, wearCount[i], 350, true);
 			var bar = (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(wearBarTypes[i]).Invoke(wearBars[i], null);
 			Set(bar, "GO", wearManagers[i].gameObject);
 			Set(bar, "totalObjects", wearCount[i]);
@@ -248,8 +253,8 @@ public static partial class Scenes
 		linerBar.hintEyeLiner = Looks("EyeLinerHint", linerBar.hintParent, 13);
 		lashesBar.maskTool = eyeLashes.gameObject;
 		lashesBar.eyeLashesMaskedImage = Looks("Style", lashes, 13);
-		lashesBar.hintParent = linerBar.hintParent;
-		lashesBar.hintEyeLashes = Looks("EyeLashesHint", linerBar.hintParent, 13);
+		lashesBar.hintParent = Obj("LashesHints", canvas, 0, 250, 0, false);
+		lashesBar.hintEyeLashes = Looks("EyeLashesHint", lashesBar.hintParent, 13);
 		browsBar.maskTool = eyebrows.gameObject;
 		browsBar.blushOnMaskedImage = Looks("Style", brows, 5);
 		string[] faceItemNames = { "EyesTool", "HairsTool", "EarringsTool", "CrownsTool" };
@@ -263,17 +268,24 @@ public static partial class Scenes
 			var tool = Switcher<DressupClickToChangeTool>(wear[i] + "Tool", dressupBar, -6 + 2 * i, wearBars[i], dressupSideBar);
 			tool.makeupManager = manager.gameObject;
 			tool.managerMethodToCall = zooms[i];
+			tool.stationaryGO.transform.localScale = Vector3.one * 0.660505f;
 		}
 		var studioBar = manager.studioBottomBar = Obj("StudioBottomBar", bars, 0, -6);
 		string[] studioTools = { "BackgroundsTool", "WingsTool", "ParticlesTool" };
 		GameObject[] studioToolBars = { bgBar.gameObject, wingBar.gameObject, particleBar.gameObject };
-		for (int i = 0; i < 3; i++) Switcher<SMS_Studio_ClickToChangeTool>(studioTools[i], studioBar, -2 + 2 * i, studioToolBars[i], studioSideBar).makeupManager = manager.gameObject;
+		for (int i = 0; i < 3; i++)
+		{
+			var tool = Switcher<SMS_Studio_ClickToChangeTool>(studioTools[i], studioBar, -2 + 2 * i, studioToolBars[i], studioSideBar);
+			tool.makeupManager = manager.gameObject;
+			tool.stationaryGO.transform.localScale = Vector3.one * 0.7987101f;
+		}
 
 		// the camera icon, the mode buttons, the scroll buttons, the final pop-up
 		var cameraAnchor = Obj("CameraAnchor");
 		cameraAnchor.AddComponent<MySetAnchor>()._MyAnchorPoint = MySetAnchor.MyAnchorPoint.TopLeft;
 		var cameraIcon = manager.cameraIcon = Tool<SMS_Studio_CameraClick>("CameraIcon", cameraAnchor, -6, 0).gameObject;
-		var switchScreen = manager.switchScreenParent = Obj("SwitchScreen", canvas, -560, 0);
+		// the mode buttons 80 px in from the canvas's left edge, local x -400 takes them off it
+		var switchScreen = manager.switchScreenParent = Obj("SwitchScreen", Obj("LeftEdge", canvas, -640), 80, 0);
 		manager.makeupBtn = UIButton("MakeupBtn", switchScreen, 0, 100);
 		manager.btnToPop = manager.dressBtn = UIButton("DressBtn", switchScreen);
 		manager.studioBtn = UIButton("StudioBtn", switchScreen, 0, -100);

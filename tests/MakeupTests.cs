@@ -62,6 +62,10 @@ public class MakeupTests : GameTest
 		Assert.Null(Find("Character/Face/EyeLiner/EyeLinerToolCircles/ParentOfChilds"));
 		Run("wait 1");
 		Assert.False(Shown("Canvas/Hints"));
+		Run("call MakeupManager ScrollRight", "wait 0.6", "call " + Bars + "SideBarEyeLashes ChangeMaskImage 3");
+		Assert.True(Shown("Canvas/LashesHints/EyeLashesHint3"));
+		Assert.False(Shown("Canvas/Hints/EyeLinerHint2"));
+		Assert.Null(Find(Bars + "SideBarEyebrows/Scroll/Content/Item2/Lock"));
 	}
 
 	[Fact]
@@ -165,8 +169,10 @@ public class MakeupTests : GameTest
 	public void DressUpSideBarSlidesInAndAnItemFliesInFromThePointerToReplaceTheOldOne ()
 	{
 		Open("DressUp", MyConstants.DRESS_UP);
+		Vector3 still = Find("Bars/DressupBottomBar/SunGlassesTool/Stationary").transform.localScale;
 		Run("wait 2", "tap Bars/DressupBottomBar/SunGlassesTool", "wait 0.8");
 		Assert.Equal(0, Find(DressBars + "SideBarSunGlasses").transform.localPosition.x, 2);
+		Assert.Equal(still, Find("Bars/DressupBottomBar/SunGlassesTool/Stationary").transform.localScale);
 		Run("call " + DressBars + "SideBarSunGlasses ChangeObject 4", "wait 0.3");
 		Transform flying = Find("Character/SunGlasses/SunGlasses4/Flying").transform;
 		Assert.True(flying.gameObject.activeInHierarchy);
@@ -182,7 +188,10 @@ public class MakeupTests : GameTest
 	public void StudioChangesItsLooksAndTheCameraSavesAPhotoBeforeDoneGoesBack ()
 	{
 		Open("Studio", MyConstants.STUDIO);
+		Vector3 still = Find("Bars/StudioBottomBar/BackgroundsTool/Stationary").transform.localScale;
 		Run("wait 2", "tap Bars/StudioBottomBar/BackgroundsTool", "wait 0.8", "call " + StudioBars + "SideBarBg ChangeItems 3", "wait 3.5");
+		Assert.Equal(still, Find("Bars/StudioBottomBar/BackgroundsTool/Stationary").transform.localScale);
+		Assert.All(new[] { "SideBarBg", "SideBarWing", "SideBarParticles" }, bar => Assert.Null(Find(StudioBars + bar + "/Scroll/Content/Item2/Lock")));
 		Assert.True(Shown("StudioBg/Bg3"));
 		Assert.False(Shown("StudioBg/Bg1"));
 		Run("tap Bars/StudioBottomBar/WingsTool", "wait 0.8", "call " + StudioBars + "SideBarWing ChangeItems 2", "wait 3.5");
@@ -191,8 +200,9 @@ public class MakeupTests : GameTest
 		Assert.True(Shown("StudioParticles/Particle4"));
 		Assert.False(Shown("StudioParticles/Particle1"));
 
+		Assert.Equal(-560, Find("Canvas/LeftEdge/SwitchScreen/MakeupBtn").transform.position.x, 2);
 		Run("tap CameraAnchor/CameraIcon", "wait 1.1");
-		Assert.Equal(-400, Find("Canvas/SwitchScreen").transform.localPosition.x, 2);
+		Assert.True(Find("Canvas/LeftEdge/SwitchScreen/MakeupBtn").transform.position.x < -640);
 		Assert.DoesNotContain(Directory.GetFiles(Folder), f => !f.EndsWith("PlayerPrefs.txt"));
 		Run("wait 0.2");
 		Assert.Single(Directory.GetFiles(Folder), f => !f.EndsWith("PlayerPrefs.txt"));
