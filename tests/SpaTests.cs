@@ -13,6 +13,8 @@ public class SpaTests : GameTest
 
 	static T Tool<T> (string path) { return Find(path).GetComponent<T>(); }
 
+	static string EyeSprite () { return Find("Character/Eyes").GetComponent<SpriteRenderer>().sprite.name; }
+
 	// the panels before the one under test end as their last tool ends them
 	static void SkipTo (params string[] endMessages) { foreach (string end in endMessages) Run("call SpaManager " + end); }
 
@@ -173,9 +175,7 @@ public class SpaTests : GameTest
 			Assert.True(Shown("Character/Eyes"));
 			Assert.False(Shown("Character/ClosedEyes"));
 		}
-		var eyes = new HashSet<string>();
-		for (int i = 0; i < 80; i++) { Run("wait 0.05"); eyes.Add(Find("Character/Eyes").GetComponent<SpriteRenderer>().sprite.name); }
-		Assert.Contains("Eyes/Closed", eyes);
+		Assert.Contains("Eyes/Closed", Sample(80, EyeSprite));
 		Run("call SpaManager EndBlowerAndTowelPanel");
 		Assert.True(Shown(Towel + "TowelTool/DetachHint"));
 	}
@@ -208,16 +208,9 @@ public class SpaTests : GameTest
 	[Fact]
 	public void EyesBlinkTrayItemsTakeTheTrayScaleExtraEyebrowsArePluckedAndThePlainShowerReturns ()
 	{
-		var eyes = new HashSet<string>();
-		var sparkle = new HashSet<bool>();
-		for (int i = 0; i < 120; i++)
-		{
-			Run("wait 0.05");
-			eyes.Add(Find("Character/Eyes").GetComponent<SpriteRenderer>().sprite.name);
-			sparkle.Add(Find("Character/Eyes/Sparkle").GetComponent<SpriteRenderer>().enabled);
-		}
-		Assert.Superset(new HashSet<string> { "Eyes/Open", "Eyes/HalfOpen", "Eyes/Closed" }, eyes);
-		Assert.Equal(2, sparkle.Count);
+		var seen = Sample(120, () => (eye: EyeSprite(), sparkle: Find("Character/Eyes/Sparkle").GetComponent<SpriteRenderer>().enabled));
+		Assert.Superset(new HashSet<string> { "Eyes/Open", "Eyes/HalfOpen", "Eyes/Closed" }, seen.Select(s => s.eye).ToHashSet());
+		Assert.Equal(2, seen.Select(s => s.sparkle).Distinct().Count());
 
 		Run("call Character/ExtraEyebrows Collided", "wait 0.1");
 		Assert.Null(Find("Character/ExtraEyebrows/Hint"));
@@ -233,8 +226,7 @@ public class SpaTests : GameTest
 		SkipTo("EndShampooAndShowerPanel", "EndSteamerAndPimplePanel", "EndSoapSpongeAndShowerPanel");
 		Assert.Equal(1, Find(Mask + "FruitTray/LeftFruit").transform.localScale.x, 2);
 		Run("wait 0.5", "call " + Mask + "FruitTray/LeftFruit CanMove");
-		var scales = new List<float>();
-		for (int i = 0; i < 20; i++) { Run("wait 0.05"); scales.Add(Find(Mask + "FruitTray/LeftFruit").transform.localScale.x); }
+		var scales = Sample(20, () => Find(Mask + "FruitTray/LeftFruit").transform.localScale.x);
 		Assert.InRange(scales.Min(), 0.799f, 0.82f);
 		Assert.InRange(scales.Max(), 0.86f, 0.881f);
 	}

@@ -1,5 +1,4 @@
 // Jobs 1, 2, 3, 15, 16, 17: first launch, main menu, selection, settings menus, sound, rate pop-up.
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -57,13 +56,8 @@ public class StartTests : GameTest
 		Assert.False(Shown("Modes/DressUp/Gray"));
 		Assert.True(Shown("Modes/Makeup/Gray"));
 		Assert.True(Shown("Modes/Studio/Gray"));
-		var flags = new HashSet<string>();
-		for (int i = 0; i < 20; i++)
-		{
-			Run("wait 0.05");
-			flags.Add(Assert.Single(Enumerable.Range(1, 4).Select(n => "Flags/Flag" + n), Shown));
-		}
-		Assert.Equal(4, flags.Count);
+		var flags = Sample(20, () => Assert.Single(Enumerable.Range(1, 4).Select(n => "Flags/Flag" + n), Shown));
+		Assert.Equal(4, flags.Distinct().Count());
 
 		Run("tap Modes/Makeup", "wait 2");
 		Assert.False(Shown("Canvas/LoadingScreen"));
