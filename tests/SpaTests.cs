@@ -90,7 +90,10 @@ public class SpaTests : GameTest
 		Assert.False(Shown("Character/FaceMarks"));
 
 		Run("press " + Soap + "ShowerTool");
-		foreach (int spot in new[] { 1, 2, 3, 4, 8, 7, 6, 5 }) Run("moveto " + Soap + "SoapSpots/Spot" + spot, "wait 4");
+		foreach (int spot in new[] { 1, 2, 3, 4 }) Run("moveto " + Soap + "SoapSpots/Spot" + spot, "wait 4");
+		foreach (int spot in new[] { 3, 4, 3, 4 }) Run("moveto " + Soap + "SoapSpots/Spot" + spot, "wait 0.2");
+		Assert.True(Shown("Panels/SoapPanel"));
+		foreach (int spot in new[] { 8, 7, 6, 5 }) Run("moveto " + Soap + "SoapSpots/Spot" + spot, "wait 4");
 		Run("release", "wait 1");
 		Assert.All(Enumerable.Range(1, 8), i => Assert.Null(Find(Soap + "SoapSpots/Spot" + i + "/Bubbles")));
 		Assert.False(Shown("Panels/SoapPanel"));

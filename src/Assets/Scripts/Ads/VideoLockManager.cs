@@ -57,12 +57,13 @@ public class VideoLockManager : MonoBehaviour {
 
         else if(AdsController.videoResult == "Skipped")
         {
+            isPressed = false;
             yield break;
         }
 
         else if(AdsController.videoResult == "VideoFailed")
         {
-
+            isPressed = false;
         }
     }
 }

@@ -93,7 +93,7 @@ public class SMS_SAM_SoapBubbles : MonoBehaviour
 
     IEnumerator ShowerE()
     {
-        while(isShowerCollided)
+        while(isShowerCollided && shampooBubbles != null)
         {
             if(fadeOfBubbles < 0.25f)
             {
