@@ -69,12 +69,12 @@ public class SMS_SAM_MaskBrush : MonoBehaviour {
 			}
 			else
 			{
-				GameObject parentOfChildsClone = new GameObject();
-				parentOfChildsClone.name = "ParentOfChilds";
-				parentOfChildsClone.transform.parent=circleParent.transform;
-				parentOfChildsClone.transform.localPosition=Vector3.zero;
-				parentOfChildsClone.transform.localRotation=Quaternion.Euler(Vector3.zero);
-				parentOfChildsGO=parentOfChildsClone.gameObject;
+				GameObject parentOfChilds = new GameObject();
+				parentOfChilds.name = "ParentOfChilds";
+				parentOfChilds.transform.parent=circleParent.transform;
+				parentOfChilds.transform.localPosition=Vector3.zero;
+				parentOfChilds.transform.localRotation=Quaternion.Euler(Vector3.zero);
+				parentOfChildsGO=parentOfChilds.gameObject;
 			}
 			_soundController.PlayToolBeginSound();
 		}

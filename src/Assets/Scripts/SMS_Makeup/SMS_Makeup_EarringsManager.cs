@@ -28,11 +28,11 @@ public class SMS_Makeup_EarringsManager : MonoBehaviour {
 		
 	}
 	
-	public void ChangeEarringsMethod(int replaceWithEye)
+	public void ChangeEarringsMethod(int replaceWithEarring)
 	{
-		if (currentEarring != replaceWithEye && !isAnimRunning)
+		if (currentEarring != replaceWithEarring && !isAnimRunning)
 		{
-			replaceWith = replaceWithEye;
+			replaceWith = replaceWithEarring;
 
 
 			

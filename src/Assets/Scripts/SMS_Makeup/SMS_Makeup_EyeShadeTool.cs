@@ -96,12 +96,12 @@ public class SMS_Makeup_EyeShadeTool : MonoBehaviour
 			if (circleParent.gameObject.transform.FindChild ("ParentOfChilds")) {
 				
 			} else {
-				GameObject gameObject = new GameObject();
-				gameObject.name = "ParentOfChilds";
-				gameObject.transform.parent = circleParent.transform;
-				gameObject.transform.localPosition = Vector3.zero;
-				gameObject.transform.localRotation = Quaternion.Euler (Vector3.zero);
-				parentOfChildsGO = gameObject.gameObject;		
+				GameObject parentOfChilds = new GameObject();
+				parentOfChilds.name = "ParentOfChilds";
+				parentOfChilds.transform.parent = circleParent.transform;
+				parentOfChilds.transform.localPosition = Vector3.zero;
+				parentOfChilds.transform.localRotation = Quaternion.Euler (Vector3.zero);
+				parentOfChildsGO = parentOfChilds.gameObject;		
 			}
 				
         }

@@ -8,7 +8,7 @@ public class SMS_Makeup_HairsManager : MonoBehaviour
     public GameObject[] hairsGO;
     public int currentHair;
     public int replaceWith;
-    private float currentEyeFade = 1f;
+    private float currentHairFade = 1f;
     private SpriteRenderer srOfCurrentHair;
     private SpriteRenderer srOfReplaceWith;
     private float replaceWithFade;
@@ -30,12 +30,12 @@ public class SMS_Makeup_HairsManager : MonoBehaviour
     }
 
 	//used to replace a particular set with another set
-	public void ChangeHairsMethod(int replaceWithEye)
+	public void ChangeHairsMethod(int replaceWithHair)
     {
         //if number has not changed or the animation is still playing, the method will not run the IEnumerator
-        if (currentHair != replaceWithEye && isAnimRunning != true)
+        if (currentHair != replaceWithHair && isAnimRunning != true)
         {
-            replaceWith = replaceWithEye;
+            replaceWith = replaceWithHair;
             hairsGO[replaceWith].SetActive(true);
             srOfCurrentHair = hairsGO[currentHair].GetComponent<SpriteRenderer>();
             srOfReplaceWith = hairsGO[replaceWith].GetComponent<SpriteRenderer>();
@@ -55,9 +55,9 @@ public class SMS_Makeup_HairsManager : MonoBehaviour
 
             for (int i = 0; i < 100; i++)
             {
-                currentEyeFade -= 0.01f;
+                currentHairFade -= 0.01f;
                 replaceWithFade += 0.01f;
-                srOfCurrentHair.color = new Color(1, 1, 1, currentEyeFade);
+                srOfCurrentHair.color = new Color(1, 1, 1, currentHairFade);
                 srOfReplaceWith.color = new Color(1, 1, 1, replaceWithFade);
                 yield return new WaitForSeconds(0.001f);
             }
@@ -65,7 +65,7 @@ public class SMS_Makeup_HairsManager : MonoBehaviour
             srOfCurrentHair.color = new Color(1, 1, 1, 0);
             srOfReplaceWith.color = new Color(1, 1, 1, 1);
 
-            currentEyeFade = 1;
+            currentHairFade = 1;
             replaceWithFade = 0;
             //set the current to not show
             hairsGO[currentHair].SetActive(false);

@@ -73,12 +73,12 @@ public class SMS_Makeup_MaskBrush : MonoBehaviour {
 
             if(!circleParent.gameObject.transform.FindChild("ParentOfChilds"))
             {
-            var tmpGO = new GameObject();
-            tmpGO.name = "ParentOfChilds";
-            tmpGO.transform.parent=circleParent.transform;
-            tmpGO.transform.localPosition=Vector3.zero;
-            tmpGO.transform.localRotation = Quaternion.Euler(Vector3.zero);
-            parentOfChildsGO = tmpGO.gameObject;
+            var parentOfChilds = new GameObject();
+            parentOfChilds.name = "ParentOfChilds";
+            parentOfChilds.transform.parent=circleParent.transform;
+            parentOfChilds.transform.localPosition=Vector3.zero;
+            parentOfChilds.transform.localRotation = Quaternion.Euler(Vector3.zero);
+            parentOfChildsGO = parentOfChilds.gameObject;
 
             }
 
