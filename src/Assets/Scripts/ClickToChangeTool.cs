@@ -15,7 +15,7 @@ public class ClickToChangeTool : MonoBehaviour
 
 	void Start () 
 	{
-		_soundController=FindObjectOfType(typeof(SoundController)) as SoundController;
+		_soundController=FindObjectOfType<SoundController>();
 		_SMS_Makeup_ClickableSideBarManager = clickableSideBarManagerGO.GetComponent<SMS_Makeup_ClickableSideBarManager>();
 		stationaryPos=this.transform.localPosition;
 	}

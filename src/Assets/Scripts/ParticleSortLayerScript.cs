@@ -4,7 +4,6 @@ public class ParticleSortLayerScript : MonoBehaviour
 {
 	public ParticleSystem particle;
 
-	#region through all days
 	// Use this for initialization
 	void Start ()
 	{
@@ -16,5 +15,4 @@ public class ParticleSortLayerScript : MonoBehaviour
 	{
 	
 	}
-	#endregion
 }

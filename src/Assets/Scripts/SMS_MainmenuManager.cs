@@ -16,9 +16,9 @@ public class SMS_MainmenuManager : MonoBehaviour {
 	{
 		FlurryAnalyticsCheck.StartFlurry(Application.loadedLevelName);
 		FlurryAnalyticsCheck.StartFlurry("GameplayTime");
-		_soundController=FindObjectOfType(typeof(SoundController)) as SoundController;
+		_soundController=FindObjectOfType<SoundController>();
 		StartCoroutine(PopAnimE());
-		_fade = FindObjectOfType(typeof(Fade)) as Fade;
+		_fade = FindObjectOfType<Fade>();
 		callAds ();
 		if(_soundController!=null)
 		{

@@ -28,9 +28,6 @@ public class SettingButtonsScript : MonoBehaviour {
 		Debug.Log(musicOnSprite);
 
 		imgMusicBtn=musicBtn.GetComponent<Image>();
-
-		
-		imgMusicBtn=musicBtn.GetComponent<Image>();
 		
 		if(MyUtils.GetBool(MyConstants.KEY_SOUND))
 		{

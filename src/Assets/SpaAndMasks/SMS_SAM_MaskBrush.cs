@@ -159,7 +159,7 @@ public class SMS_SAM_MaskBrush : MonoBehaviour {
 		if (currentPos.x != transform.position.x || currentPos.y != transform.position.y)
 		{
 			
-			GameObject circlePrefab = (GameObject)Instantiate(circleGO);
+			GameObject circlePrefab = Instantiate(circleGO);
 			circlePrefab.transform.position=new Vector3(circleToAppearPos.transform.position.x,circleToAppearPos.transform.position.y,0);
 			currentPos=transform.position;
 			circlePrefab.transform.parent = parentOfChildsGO.transform;

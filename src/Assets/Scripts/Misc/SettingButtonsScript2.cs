@@ -32,10 +32,6 @@ public class SettingButtonsScript2 : MonoBehaviour
 
         imgMusicBtn = musicBtn.GetComponent<Image>();
 
-
-
-        imgMusicBtn = musicBtn.GetComponent<Image>();
-
         imgMusicBtn.sprite = musicOffSprite;
 
 

@@ -49,8 +49,8 @@ public class SMS_MakeupManager : MonoBehaviour
 
 	void Start()
 	{
-		_soundController=FindObjectOfType(typeof(SoundController)) as SoundController;
-		_adsController = FindObjectOfType (typeof (AdsController)) as AdsController;
+		_soundController=FindObjectOfType<SoundController>();
+		_adsController = FindObjectOfType<AdsController>();
 		strFilePath = Application.persistentDataPath;
 		fullPath = strFilePath + "/" + UnityEngine.Random.Range (0, 5000);
 		StartCoroutine(PopBtnE());

@@ -44,7 +44,7 @@ public class SMS_Makeup_BlushOnBrush : MonoBehaviour
 
 	void Start () 
 	{
-		_soundController = FindObjectOfType(typeof (SoundController)) as SoundController;
+		_soundController = FindObjectOfType<SoundController>();
 		stationaryPos = transform.localPosition;
 
 		_boxCollider2D = GetComponent<BoxCollider2D>();
@@ -215,7 +215,7 @@ public class SMS_Makeup_BlushOnBrush : MonoBehaviour
 	{
 		if (currentPos.x != transform.position.x || currentPos.y != transform.position.y)
 		{
-			 go = Instantiate(circleGO[circleNo]) as GameObject;
+			 go = Instantiate(circleGO[circleNo]);
 			go.transform.position = new Vector3( circleGeneratePos.transform.position.x, circleGeneratePos.transform.position.y, 0);
 			currentPos = transform.position;
 			

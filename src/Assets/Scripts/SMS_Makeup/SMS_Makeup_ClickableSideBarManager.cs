@@ -14,7 +14,7 @@ public class SMS_Makeup_ClickableSideBarManager : MonoBehaviour {
 	
 	void Start () 
 	{
-		_soundController = FindObjectOfType(typeof (SoundController)) as SoundController;
+		_soundController = FindObjectOfType<SoundController>();
 	}
 	
 

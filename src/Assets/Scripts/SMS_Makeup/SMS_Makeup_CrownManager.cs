@@ -20,7 +20,7 @@ public class SMS_Makeup_CrownManager : MonoBehaviour {
 	
 	void Start () 
 	{
-		_soundController = FindObjectOfType(typeof (SoundController)) as SoundController;
+		_soundController = FindObjectOfType<SoundController>();
 	}
 	
 	void Update () 

@@ -17,7 +17,7 @@ public class SMS_Makeup_Dressup_ClickableSideBarManager : MonoBehaviour {
 	
 	void Start () 
 	{
-		_soundController = FindObjectOfType(typeof (SoundController)) as SoundController;
+		_soundController = FindObjectOfType<SoundController>();
 	}
 	
 	

@@ -47,7 +47,7 @@ public class SMS_Makeup_EyeLashesTool : MonoBehaviour
 
 	void Start () 
 	{
-		_soundController = FindObjectOfType(typeof (SoundController)) as SoundController;
+		_soundController = FindObjectOfType<SoundController>();
 		stationaryPos = transform.localPosition;
 		
 		_boxCollider2D = GetComponent<BoxCollider2D>();
@@ -202,7 +202,7 @@ public class SMS_Makeup_EyeLashesTool : MonoBehaviour
 	{
 		if (currentPos.x != transform.position.x || currentPos.y != transform.position.y)
 		{
-			 go = Instantiate(circleGO[circleNo]) as GameObject;
+			 go = Instantiate(circleGO[circleNo]);
 			go.transform.position = new Vector3( circleGeneratePos.transform.position.x, circleGeneratePos.transform.position.y, 0);
 			currentPos = transform.position;
 			
