@@ -1,4 +1,4 @@
-// Jobs 9 to 14 and what is left of 19: the Makeup scene's modes, tools, side bars and studio.
+// The Makeup scene: its modes, tools, side bars and studio, and the small behaviours placed there.
 using System.IO;
 using System.Linq;
 using UnityEngine;

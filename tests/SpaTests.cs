@@ -1,4 +1,4 @@
-// Jobs 4 to 8 and 18: the Spa and Mask level played panel by panel with the pointer, its manager, the video lock.
+// The Spa and Mask level played panel by panel with the pointer, its manager, the video lock, and the small behaviours placed there.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

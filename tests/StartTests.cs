@@ -1,4 +1,4 @@
-// Jobs 1, 2, 3, 15, 16, 17: first launch, main menu, selection, settings menus, sound, rate pop-up.
+// First launch, main menu, selection, settings menus, sound, rate pop-up.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
