@@ -122,29 +122,6 @@ public class MakeupTests : GameTest
 		Assert.False(Shown("Character/Face/Crowns/Crown1"));
 	}
 
-	[Fact]
-	public void VideoLockLetsThePlayerTryAgainAfterASkippedVideoAndUnlocksItsToolOnceShown ()
-	{
-		Run("wait 1");
-		var videoLock = new GameObject("VideoLock").AddComponent<VideoLockManager>();
-		videoLock.videoIcon = new GameObject("VideoIcon");
-		videoLock.toolToUnlock = new GameObject("Tool");
-		videoLock.toolToUnlock.AddComponent<BoxCollider2D>();
-		videoLock.toolToUnlock.AddComponent<TweenScale>();
-		var tool = videoLock.toolToUnlock.AddComponent<TemplateTool>();
-		videoLock.canPlayVideo = true;
-		Run("wait 0.1", "call VideoLock VideoIconPointerDown");
-		AdsController.videoResult = "Skipped";
-		Run("wait 2");
-		Assert.True(videoLock.videoIcon.activeSelf);
-
-		Run("call VideoLock VideoIconPointerDown");
-		AdsController.videoResult = "Shown";
-		Run("wait 2");
-		Assert.False(videoLock.videoIcon.activeSelf);
-		Assert.True(tool.canMove);
-	}
-
 	[Theory]
 	[InlineData("Makeup", "MakeupBg", 1)]
 	[InlineData("DressUp", "DressUpBg", 0.2f)]

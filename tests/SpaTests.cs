@@ -195,9 +195,13 @@ public class SpaTests : GameTest
 	}
 
 	[Fact]
-	public void VideoLockedToolIsUnlockedOnceTheVideoWasShownAndThenReturnsWhenLetGo ()
+	public void VideoLockedToolCanBeTriedAgainAfterASkippedVideoIsUnlockedOnceOneWasShownAndThenReturnsWhenLetGo ()
 	{
 		Vector3 place = Find("Extras/LockedTool").transform.position;
+		Run("call Extras/VideoLock VideoIconPointerDown");
+		AdsController.videoResult = "Skipped";
+		Run("wait 2");
+		Assert.True(Shown("Extras/VideoLock/VideoIcon"));
 		Run("call Extras/VideoLock VideoIconPointerDown");
 		AdsController.videoResult = "Shown";
 		Run("wait 2");
