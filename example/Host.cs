@@ -54,7 +54,7 @@ public static class Host
 		try
 		{
 			GameObject go = null;
-			if (a.Length > 1 && Array.IndexOf(new[] { "tree", "show", "call", "tap", "press", "moveto", "drag" }, a[0]) >= 0 && (go = Find(a[1])) == null)
+			if ((a.Length > 1 || a[0] != "tree") && Array.IndexOf(new[] { "tree", "show", "call", "tap", "press", "moveto", "drag" }, a[0]) >= 0 && (go = Find(a[1])) == null)
 				throw new ArgumentException("no object at " + a[1]);
 			const int n = 10;
 			switch (a[0])

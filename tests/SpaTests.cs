@@ -241,8 +241,9 @@ public class SpaTests : GameTest
 	[Fact]
 	public void ErrorsArePrintedAndTheGameGoesOn ()
 	{
-		Run("call SpaManager NoSuchMessage", "bogus", "show Nowhere", "call Canvas/Settings HomeButtonClick NoSuchScene", "wait 0.1");
+		Run("call SpaManager NoSuchMessage", "bogus", "show Nowhere", "call Canvas/Settings HomeButtonClick NoSuchScene", "tap", "wait 0.1");
 		Assert.Contains("error: SendMessage NoSuchMessage has no receiver! (SpaManager)", Output);
+		Assert.Contains("error: tap: missing argument", Output);
 		Assert.Contains("error: bogus: unknown command bogus", Output);
 		Assert.Contains("error: show Nowhere: no object at Nowhere", Output);
 		Assert.Contains("error: Level 'NoSuchScene' couldn't be loaded", Output);
