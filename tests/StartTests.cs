@@ -63,8 +63,8 @@ public class StartTests : GameTest
 		Assert.False(Shown("Canvas/LoadingScreen"));
 		Assert.Equal("", MyUtils.GetString(MyConstants.SELECTED_SCENE));
 
-		Run("tap Modes/SpaAndMask", "wait 2");
-		Assert.Contains("ads: AdMob interstitial", Output);
+		Run("tap Modes/SpaAndMask", "wait 0.5", "tap Modes/DressUp", "wait 1.5");
+		Assert.Single(Output.Split('\n'), l => l.StartsWith("ads: AdMob interstitial"));
 		Assert.True(Shown("Canvas/LoadingScreen"));
 		Assert.True(Find("Canvas/LoadingScreen/FillBar").GetComponent<Image>().fillAmount > 0);
 		Run("wait 3.5");

@@ -12,6 +12,7 @@ public class SMS_SelectionManager : MonoBehaviour {
 	public GameObject loadingScreen;
 	SoundController _soundController;
 	AsyncOperation asyncLoad;
+	bool isPressed;
 	void Start () {
 		_soundController = FindObjectOfType<SoundController>();
 		_adsController = FindObjectOfType<AdsController>();
@@ -45,22 +46,26 @@ public class SMS_SelectionManager : MonoBehaviour {
 	}
 
 	void SpaAndMask() {
+		if(isPressed) return;
 		StartCoroutine(LoadSceneE("SMS_SpaAndMask"));
 		MyUtils.SetString(MyConstants.SELECTED_SCENE,MyConstants.SPA);
 		}
 	void Makeup() {
+		if(isPressed) return;
 		if(MyUtils.GetBool(MyConstants.MAKE_UP)){
 			StartCoroutine(LoadSceneE("SMS_Makeup"));
 			MyUtils.SetString(MyConstants.SELECTED_SCENE,MyConstants.MAKE_UP);
 		}
 	}
 	void DressUp() {
+		if(isPressed) return;
 		if(MyUtils.GetBool(MyConstants.DRESS_UP)){
 			StartCoroutine(LoadSceneE("SMS_Makeup"));
 			MyUtils.SetString(MyConstants.SELECTED_SCENE,MyConstants.DRESS_UP);
 		}
 	}
 	void StudioAndPhotoshoot() {
+		if(isPressed) return;
 		if(MyUtils.GetBool(MyConstants.STUDIO)){
 			StartCoroutine(LoadSceneE("SMS_Makeup"));
 			MyUtils.SetString(MyConstants.SELECTED_SCENE,MyConstants.STUDIO);
@@ -68,6 +73,7 @@ public class SMS_SelectionManager : MonoBehaviour {
 	}
 
 	IEnumerator LoadSceneE (string scene) {
+		isPressed = true;
 		if(_fade != null) {
 			_fade.FadeIn();
 		}
