@@ -33,13 +33,16 @@ public class StartTests : GameTest
 		Run("wait 2.2");
 		Assert.Contains("play: bgMusic", Output);
 		Assert.True(Find("Canvas/PlayBtn").transform.localScale.x > 1.05f);
-		Run("call MainmenuManager RateUsButtonMethod", "call MainmenuManager MoreGamesButtonMethod", "call MainmenuManager PrivacyPolicy", "wait 1.1");
+		Run("call MainmenuManager RateUsButtonMethod", "call MainmenuManager MoreGamesButtonMethod", "call MainmenuManager PrivacyPolicy", "wait 2.17");
 		Assert.Contains("open URL: " + MyConstants.RATE_URL, Output);
 		Assert.Contains("open URL: https://play.google.com/store/apps/developer?id=Example+Studio", Output);
 		Assert.Contains("open URL: http://examplestudio.example/privacy.html", Output);
 		Assert.True(Output.Split('\n').Count(l => l.StartsWith("chartboost: cache interstitial")) >= 3);
 
-		Run("call MainmenuManager PlayButtonMethod", "wait 1.5");
+		// Play is pressed as the button's second pulse begins: the pulse stops, the button settles after its own tap
+		Run("call MainmenuManager PlayButtonMethod", "wait 0.3");
+		Assert.All(Sample(4, () => Find("Canvas/PlayBtn").transform.localScale.x), x => Assert.Equal(1, x, 2));
+		Run("wait 1");
 		Assert.False(Shown("Particle"));
 		Assert.True(Find("Fade").GetComponent<SpriteRenderer>().color.a > 0.3f);
 		Assert.Equal("SMS_Mainmenu", Scene);

@@ -11,13 +11,14 @@ public class SMS_MainmenuManager : MonoBehaviour {
 	private Fade _fade;
 	public GameObject particle;
 	private bool isAnim = true;
+	private IEnumerator popAnimRoutine;
 
 	void Start () 
 	{
 		FlurryAnalyticsCheck.StartFlurry(Application.loadedLevelName);
 		FlurryAnalyticsCheck.StartFlurry("GameplayTime");
 		_soundController=FindObjectOfType<SoundController>();
-		StartCoroutine(PopAnimE());
+		StartCoroutine(popAnimRoutine = PopAnimE());
 		_fade = FindObjectOfType<Fade>();
 		callAds ();
 		if(_soundController!=null)
@@ -36,7 +37,7 @@ public class SMS_MainmenuManager : MonoBehaviour {
 	{
 		btnGO = playBtnGO;
 		isAnim = false;
-		StopCoroutine(PopAnimE());
+		StopCoroutine(popAnimRoutine);
 		playBtnGO.transform.localScale = Vector3.one;
 		StartCoroutine(ButtonClickAnimE());
 		StartCoroutine(PlayE());
