@@ -33,7 +33,9 @@ public class SpaTests : GameTest
 		Assert.True(Shown("Character/ClosedEyes"));
 		Assert.All(Enumerable.Range(1, 18), i => Assert.True(Shown(Shampoo + "ShampooSpots/Spot" + i + "/Bubbles")));
 
-		Run("press " + Shampoo + "ShowerTool");
+		// the shower leaves a bubble and is back at once: the bubble fades at the one pace
+		Run("press " + Shampoo + "ShowerTool", "moveto " + Shampoo + "ShampooSpots/Spot1", "moveby -2.45 -2.51", "wait 0.03", "moveby 2 0 1", "moveby -2 0 1", "wait 0.3");
+		Assert.True(Find(Shampoo + "ShampooSpots/Spot1/Bubbles").GetComponent<SpriteRenderer>().color.a > 0.5f);
 		for (int i = 1; i <= 18; i++) Run("moveto " + Shampoo + "ShampooSpots/Spot" + i, "moveby -2.45 -2.51", "wait 1.2");
 		Run("release", "wait 1");
 		Assert.True(Shown("Character/Hair/WetHair"));
@@ -89,7 +91,11 @@ public class SpaTests : GameTest
 		Assert.True(Find(Soap + "SoapSpots/Spot3/Bubbles").GetComponent<SpriteRenderer>().color.a < 0.5f);
 		Assert.False(Shown("Character/FaceMarks"));
 
-		Run("press " + Soap + "ShowerTool");
+		// the shower leaves a spot and is back at once: the bubbles fade at the one pace
+		Run("press " + Soap + "ShowerTool", "moveto " + Soap + "SoapSpots/Spot1", "wait 0.3");
+		float alpha = Find(Soap + "SoapSpots/Spot1/Bubbles").GetComponent<SpriteRenderer>().color.a;
+		Run("moveby 0 2 1", "moveby 0 -2 1", "wait 1");
+		Assert.True(alpha - Find(Soap + "SoapSpots/Spot1/Bubbles").GetComponent<SpriteRenderer>().color.a < 0.1f);
 		foreach (int spot in new[] { 1, 2, 3, 4 }) Run("moveto " + Soap + "SoapSpots/Spot" + spot, "wait 4");
 		foreach (int spot in new[] { 3, 4, 3, 4 }) Run("moveto " + Soap + "SoapSpots/Spot" + spot, "wait 0.2");
 		Assert.True(Shown("Panels/SoapPanel"));

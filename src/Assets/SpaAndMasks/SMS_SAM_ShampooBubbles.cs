@@ -10,6 +10,7 @@ public class SMS_SAM_ShampooBubbles : MonoBehaviour {
 	public GameObject shower;
 	private bool canFade;
 	private bool isFaded;
+	private IEnumerator removeBubblesRoutine;
 	private SoundController _soundController;
 
 	void Start () {
@@ -43,13 +44,13 @@ public class SMS_SAM_ShampooBubbles : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D other){
 		if (other.gameObject.name == "ShowerTool" && isCollided) {
 			canFade = true;
-			StartCoroutine(RemoveBubblesE());
+			StartCoroutine(removeBubblesRoutine = RemoveBubblesE());
 		}
 	}
 	void OnTriggerExit2D(Collider2D other){
 		if (other.gameObject.name == "ShowerTool" && isCollided) {
 			canFade = false;
-			StopCoroutine(RemoveBubblesE());
+			StopCoroutine(removeBubblesRoutine);
 		}
 	}
 

@@ -18,6 +18,7 @@ public class SMS_SAM_SoapBubbles : MonoBehaviour
 
     bool isFaded;
     bool isShowerCollided;
+    IEnumerator showerRoutine;
 
     private SoundController _soundController;
     #endregion Fields
@@ -69,7 +70,7 @@ public class SMS_SAM_SoapBubbles : MonoBehaviour
         if(other.gameObject.name == "ShowerTool")
         {
             isShowerCollided = true;
-            StartCoroutine(ShowerE());
+            StartCoroutine(showerRoutine = ShowerE());
         }
         else if(other.gameObject.name == "SpongeTool")
         {
@@ -83,7 +84,7 @@ public class SMS_SAM_SoapBubbles : MonoBehaviour
         if (other.gameObject.name == "ShowerTool")
         {
             isShowerCollided = false;
-            StopCoroutine(ShowerE());
+            StopCoroutine(showerRoutine);
         }
         else if (other.gameObject.name == "SpongeTool")
         {
