@@ -38,6 +38,7 @@ public class MakeupTests : GameTest
 		Assert.True(Shown("Character/Face/Lips/Colour3"));
 		Run("wait 0.3");
 		Assert.Equal(place, Find(Pages + "Page1/LipstickTool").transform.position);
+		Assert.False(Shown(Pages + "Page1/LipstickTool/Moveable"));
 		Run("key A", "wait 0.1");
 		Assert.Null(Find("Character/Face/Lips/LipstickToolCircles/ParentOfChilds"));
 	}
@@ -53,6 +54,7 @@ public class MakeupTests : GameTest
 		Assert.True(Shown(Pages + "Page4/EyeLinerTool/Hint"));
 		Run("release");
 		Assert.False(Shown(Pages + "Page4/EyeLinerTool/Hint"));
+		Assert.False(Shown(Pages + "Page4/EyeLinerTool/Moveable"));
 		Assert.True(Find("Character/Face/EyeLiner/EyeLinerToolCircles/ParentOfChilds").transform.childCount > 0);
 
 		Run("call " + Bars + "SideBarEyeLiner ChangeMaskImage 2");

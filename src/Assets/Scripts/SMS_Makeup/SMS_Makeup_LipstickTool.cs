@@ -116,7 +116,7 @@ public class SMS_Makeup_LipstickTool : MonoBehaviour
             mouseDown = false;
             iTween.MoveTo(gameObject, iTween.Hash("position", stationaryPos, "time", MyConstants.moveBackSpeed, "islocal", true, "easetype", iTween.EaseType.linear));
             stationaryGO.SetActive(true);
-            moveableGO.SetActive(true);
+            moveableGO.SetActive(false);
             _boxCollider2D.offset = stationaryColliderOffset;
             _boxCollider2D.size = stationaryColliderSize;
             
