@@ -229,6 +229,7 @@ public class MakeupTests : GameTest
 		Assert.True(Shown(Bars + "FaceItems/SideBarHairs"));
 		Run("wait 2");
 		Assert.False(Shown(Bars + "FaceItems/SideBarHairs"));
+		Assert.True(Shown("Canvas/ScrollTray/ScrollButtons"));
 		Assert.Equal(new Vector3(0, -5, 0), Find("Bars").transform.position);
 		Assert.Equal(-8.89f, Find("CameraAnchor").transform.position.x, 2);
 		Assert.Equal(17.78f, Find("MakeupBg").transform.localScale.x, 2);

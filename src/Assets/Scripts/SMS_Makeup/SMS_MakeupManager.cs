@@ -90,7 +90,7 @@ public class SMS_MakeupManager : MonoBehaviour
 				childsOfMakeUpSideBar[i].SetActive(false);
 			}
 			childsOfMakeUpSideBar[currentMakeupBottomPanel].SetActive(true);
-			if(MyConstants.SELECTED_SCENE==MyConstants.MAKE_UP)
+			if(MyUtils.GetString(MyConstants.SELECTED_SCENE)==MyConstants.MAKE_UP)
 			{
 				scrollButton.SetActive(true);
 			}
