@@ -17,6 +17,7 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public string sortingLayerName = "Default";
+		public Material material = new Material();
 	}
 
 	public class SpriteRenderer : Renderer

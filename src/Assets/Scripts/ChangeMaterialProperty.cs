@@ -6,7 +6,7 @@ public class ChangeMaterialProperty : MonoBehaviour
 
 	void Start () 
 	{
-		mat = GetComponent<Material>();
+		mat = GetComponent<Renderer>().material;
 	}
 	
 
