@@ -181,7 +181,8 @@ public class SMS_Makeup_BlushOnBrush : MonoBehaviour
 
 	void OnMouseDrag()
 	{
-		gameObject.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10.0f));
+		if (canMove)
+			gameObject.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10.0f));
 
 		if (currentPos.x != transform.position.x || currentPos.y != transform.position.y)
 		{

@@ -160,7 +160,8 @@ public class SMS_Makeup_EyeLinerTool : MonoBehaviour
 
     void OnMouseDrag()
     {
-        gameObject.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10));
+        if (canMove == true)
+            gameObject.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10));
         if (currentPos.x != transform.position.x || currentPos.y != transform.position.y)
         {
             if (canDraw == true && mouseDown == true)

@@ -144,6 +144,7 @@ public class SMS_Makeup_MaskBrush2 : MonoBehaviour {
 
 	void OnMouseDrag()
     {
+        if (canMove)
             gameObject.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10f));
 
         if (currentPos.x != transform.position.x || currentPos.y != transform.position.y)
